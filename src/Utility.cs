@@ -131,8 +131,8 @@ namespace CVCommon
             UInt64 caltanoCode = UInt64.MaxValue;
             MsgCodeMap map = null;
             subsystemMsgCodeMap.TryGetValue(subsystem, out map);
-            if (map != null)
-                map.tpartyMsgCodeToCVMsgMap.TryGetValue(extCode, out caltanoCode);
+            if (map == null || !map.tpartyMsgCodeToCVMsgMap.TryGetValue(extCode, out caltanoCode))
+                caltanoCode = UInt64.MaxValue;
             return caltanoCode;
                 
         }
@@ -142,8 +142,8 @@ namespace CVCommon
             UInt64 caltanoCode = UInt64.MaxValue;
             MsgCodeMap map = null;
             subsystemMsgCodeMap.TryGetValue(subsystem, out map);
-            if(map != null)
-                map.tpartyExcptToCVMsgMap.TryGetValue(excptObj.GetType().FullName, out  caltanoCode);
+            if(map == null || !map.tpartyExcptToCVMsgMap.TryGetValue(excptObj.GetType().FullName, out  caltanoCode))
+                caltanoCode = UInt64.MaxValue;
             return  caltanoCode;
 
         }
@@ -256,7 +256,7 @@ namespace CVCommon.Config
                 string galaxyEnv = Environment.GetEnvironmentVariable(galaxyEnvironmentName);
                 
                 // retrieve path variable.
-                string path = Environment.GetEnvironmentVariable("Path") ?? string.Empty;
+                string path = Environment.GetEnvironmentVariable("PATH") ?? string.Empty;
 
                 // the path must already contain the instance's environment value
                 success = (path != null && galaxyEnv != null && (path.ToLower()).Contains(galaxyEnv.ToLower()));
@@ -429,20 +429,20 @@ namespace CVCommon.Message {
         public MessageCode(UInt32 code, UInt16 severity, UInt16 subsystem)
         {
 
-            unchecked { msgCode = (UInt64)((Int32)(code | severity) | (subsystem << 16)); }
+            msgCode = ((UInt64)subsystem << SUB) | ((UInt64)severity << SEV) | code;
         }
         
         public MessageCode(MessageID err)
         {
 
-            unchecked {  msgCode = (UInt64)((Int32)(err.code | err.severity) | (err.subsystem << 16)); }
+            msgCode = ((UInt64)err.subsystem << SUB) | ((UInt64)err.severity << SEV) | err.code;
         }
         public MessageCode(MessageCode msgcode) { msgCode = (UInt64)msgcode; }
         public MessageCode(UInt64 msgcode) { msgCode = msgcode; ; }
 
 
         public UInt16 susbsystem { get { return (UInt16)(msgCode >> SUB); } }
-        public UInt16 severity { get { return (UInt16)((msgCode >> 0x10) & 0xFFFF) ; } }
+        public UInt16 severity { get { return (UInt16)((msgCode >> SEV) & 0xFFFF) ; } }
         public UInt32 code { get { return (UInt32)(msgCode & 0xFFFFFFFF); } }
 
 
@@ -525,7 +525,7 @@ namespace CVCommon.Message {
             CVCommon.Message.Constants.Subsystem.SubsystemMap.TryGetValue(subsyst, out this._subsystem);
             try
             {
-                this._message = MessageMapManager.instance[subsyst, _code, args];
+                this._message = MessageMapManager.instance[subsyst, extMsgCode, args];
             }
             catch(Exception ex)
             {}
