@@ -352,13 +352,13 @@ namespace CVCommon.Message {
         public CVMessage(CVMessage cvmsg)
         {
             Init();
-            foreach (MessageInfo emsg in cvmsg.messageStack)
+            foreach (MessageInfo emsg in cvmsg.messageStack.Reverse())
                 this.messageStack.Push(emsg);
         }
 
         public void AppendMessage(MessageInfo msg) { this.messageStack.Push(msg); }
 
-        public void AppendMessage(CVMessage cvmsg) { foreach (MessageInfo emsg in cvmsg.messageStack) this.messageStack.Push(emsg); }
+        public void AppendMessage(CVMessage cvmsg) { foreach (MessageInfo emsg in cvmsg.messageStack.Reverse()) this.messageStack.Push(emsg); }
 
         public void RemoveLastMessage() { this.messageStack.Pop(); }
 
@@ -372,8 +372,8 @@ namespace CVCommon.Message {
             }
 	    }
 
-        public string LastMessageString { get { return FormatMessage(LastMessage); } }
-        public string LastMessageStringLocalized { get { return LastMessage.message; } }
+        public string LastMessageString { get { return LastMessage == null ? String.Empty : FormatMessage(LastMessage); } }
+        public string LastMessageStringLocalized { get { return LastMessage == null ? String.Empty : LastMessage.message; } }
 
 
         protected static string FormatMessage(MessageInfo msg)
@@ -640,7 +640,7 @@ namespace CVCommon.Message {
                 string fastcode = se.Message.Substring(faststringcodeoffset);
                 if (!string.IsNullOrEmpty(fastcode))
                 {
-                    found = UInt32.TryParse(fastcode.Substring(substrcodeoffset, codelength), out fastmsgcode);
+                    found = UInt32.TryParse(fastcode.Substring(substrcodeoffset, Math.Min(codelength, fastcode.Length - substrcodeoffset)), out fastmsgcode);
                 }
             }
 

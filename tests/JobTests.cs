@@ -85,6 +85,14 @@ public class JobTests
         stack.RemoveLastMessage();
         Assert.Equal(0x8000014000003E9UL, (ulong)stack);
         Assert.Equal("first. custom,Subsystem:[FAST] reported the following message:[" + Text1001 + "]", stack.LastMessageString);
+
+        CVMessage copy = new CVMessage();
+        Assert.Equal("", copy.LastMessageString);
+        Assert.Equal("", copy.LastMessageStringLocalized);
+        stack.AppendMessage(new MessageInfo(QuerySystem.NullQuery, "last"));
+        copy.AppendMessage(stack);
+        Assert.Equal("last", copy.LastMessage.context);
+        Assert.Equal("last", new CVMessage(stack).LastMessage.context);
     }
 
     [Fact]
