@@ -664,13 +664,13 @@ namespace CVCommon.Message.Constants
 		static Subsystem()
 		{
 			SubsystemMap = new Dictionary<ushort, string>();
-            SubsystemMap[0x1] = "QSDK";
-            SubsystemMap[0x400]  = "SHAREPOINT";
-			SubsystemMap[0x800]  = "FAST";
-			SubsystemMap[0x802]  = "CALTANO-FAST-QUERY";
-            SubsystemMap[0x804] = "CALTANO-FAST-XML";
-            SubsystemMap[0x1000] = "SQLSERVER";
-            SubsystemMap[0x1002] = "SQLSERVER-DB-CONNECTION";
+            SubsystemMap[QSDK] = "QSDK";
+            SubsystemMap[SHAREPOINT]  = "SHAREPOINT";
+			SubsystemMap[FAST]  = "FAST";
+			SubsystemMap[FASTCVLTQUERY]  = "CALTANO-FAST-QUERY";
+            SubsystemMap[FASTCVLTXML] = "CALTANO-FAST-XML";
+            SubsystemMap[SQLSERVER] = "SQLSERVER";
+            SubsystemMap[SQLSERVERDBCON] = "SQLSERVER-DB-CONNECTION";
 	
 		}
 		
