@@ -397,7 +397,7 @@ namespace CVCommon.Message {
         public static implicit operator ulong(CVMessage msg)
         {
             if (msg.messageStack.Count > 0)
-                return (UInt64)msg.messageStack.Peek();
+                return msg.messageStack.Peek();
             else
                 return 0;
         }
@@ -437,8 +437,8 @@ namespace CVCommon.Message {
 
             msgCode = ((UInt64)err.subsystem << SUB) | ((UInt64)err.severity << SEV) | err.code;
         }
-        public MessageCode(MessageCode msgcode) { msgCode = (UInt64)msgcode; }
-        public MessageCode(UInt64 msgcode) { msgCode = msgcode; ; }
+        public MessageCode(MessageCode msgcode) { msgCode = msgcode; }
+        public MessageCode(UInt64 msgcode) { msgCode = msgcode; }
 
 
         public UInt16 susbsystem { get { return (UInt16)(msgCode >> SUB); } }
