@@ -527,7 +527,7 @@ namespace CVCommon.Message {
             {
                 this._message = MessageMapManager.instance[subsyst, extMsgCode, args];
             }
-            catch(Exception ex)
+            catch(Exception)
             {}
             this._context = ctxt;
 
@@ -551,7 +551,7 @@ namespace CVCommon.Message {
             {
                 shortMsg = ResourceFormatter.GetString(string.Format("0X{0:X16}", msgCode), args);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
             return shortMsg;
@@ -564,7 +564,7 @@ namespace CVCommon.Message {
             {
                 shortMsg = MessageMapManager.instance[susbsys, e, args];
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
             return shortMsg;
