@@ -12,7 +12,7 @@ namespace no.fast.ds.search
     public class QueryException : Exception { public QueryException(string message) : base(message) { } }
 }
 
-public class JobTests
+public class MessageFrameworkTests
 {
     const string Text1001 = "The FAST search engine reported code 1001.";
     const string QueryText = "Query exception.";
@@ -117,17 +117,17 @@ public class JobTests
         string oldPath = Environment.GetEnvironmentVariable("PATH");
         try
         {
-            Assert.False(EnvHelper.setGalaxyEnv("JOBTEST_UNSET"));
-            Environment.SetEnvironmentVariable("CV_JOBTEST", "/opt/jobtest/bin");
-            Assert.True(EnvHelper.setGalaxyEnv("JOBTEST"));
-            Assert.Equal("/opt/jobtest/bin;" + oldPath, Environment.GetEnvironmentVariable("PATH"));
-            Assert.True(EnvHelper.setGalaxyEnv("JOBTEST"));
-            Assert.Equal("/opt/jobtest/bin;" + oldPath, Environment.GetEnvironmentVariable("PATH"));
+            Assert.False(EnvHelper.setGalaxyEnv("TESTINSTANCE_UNSET"));
+            Environment.SetEnvironmentVariable("CV_TESTINSTANCE", "/opt/testinstance/bin");
+            Assert.True(EnvHelper.setGalaxyEnv("TESTINSTANCE"));
+            Assert.Equal("/opt/testinstance/bin;" + oldPath, Environment.GetEnvironmentVariable("PATH"));
+            Assert.True(EnvHelper.setGalaxyEnv("TESTINSTANCE"));
+            Assert.Equal("/opt/testinstance/bin;" + oldPath, Environment.GetEnvironmentVariable("PATH"));
         }
         finally
         {
             Environment.SetEnvironmentVariable("PATH", oldPath);
-            Environment.SetEnvironmentVariable("CV_JOBTEST", null);
+            Environment.SetEnvironmentVariable("CV_TESTINSTANCE", null);
         }
     }
 }
